@@ -1,0 +1,13 @@
+using System.Text.Json;
+
+namespace Api.Intranet.Client.Settings;
+
+public static class JsonSettings
+{
+    public static readonly JsonSerializerOptions Options = new()
+    {
+        WriteIndented = true,
+        PropertyNamingPolicy = JsonNamingPolicy.CamelCase,
+        PropertyNameCaseInsensitive = true
+    };
+}
