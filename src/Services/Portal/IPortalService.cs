@@ -1,5 +1,6 @@
 using Api.Core.Models.RestRequests.Portal;
 using Api.Core.Models.Portal;
+using Api.Core.Models.Usysteme;
 using intranet.core.Models.Portal;
 using intranet.core.Models.Portal.Requests;
 

@@ -1,5 +1,4 @@
 using Api.Core.Enumerations;
-using Api.Core.Interfaces.Services.Statistik;
 using Api.Core.Models.RestRequests.Statistik;
 using Api.Core.Models.RestResponse;
 using Api.Core.Models.Stammdaten;
@@ -40,6 +39,24 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/vertreter", requestString);
+        return await JsonSerializer.DeserializeAsync<List<Afs>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
+    }
+
+    public async Task<List<Afs>> LoadAfsUmsatzByVertreterAsync(int mand, int vertreterNr, int agrVon, int agrBis, DateTime from, DateTime to)
+    {
+        var request = new VertreterMandantUmsatzRequest
+        {
+            Mandant = mand,
+            VertreterNummer = vertreterNr,
+            ArtikelgruppeVon = agrVon,
+            ArtikelgruppeBis = agrBis,
+            Begin = from,
+            Ends = to
+        };
+
+        var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
+
+        var response = await _client.PostAsync($"v3/statistik/umsatz/vertreter/agr", requestString);
         return await JsonSerializer.DeserializeAsync<List<Afs>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 

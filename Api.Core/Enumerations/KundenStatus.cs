@@ -1,0 +1,8 @@
+namespace Api.Core.Enumerations;
+
+public enum KundenStatus
+{
+    Aktiv,
+    Inaktiv,
+    Gesperrt
+}

@@ -1,0 +1,7 @@
+namespace Api.Core.Models.GeoData;
+
+public class GeoDbInfo
+{
+    public string? Plz { get; set; }
+    public string? Ort { get; set; }
+}

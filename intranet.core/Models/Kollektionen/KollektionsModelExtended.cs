@@ -1,0 +1,6 @@
+namespace intranet.core.Models.Kollektionen;
+
+public class KollektionsModelExtended : KollektionsModel
+{
+    public int Menge { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace intranet.core.Models.Portal.Requests;
+
+public class SaveTaskRequest
+{
+    public int Id { get; set; }
+    public string? Titel { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace intranet.core.Models.Versand;
+
+public class DhlVersionInfo
+{
+    public string? Version { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace intranet.core.Models.Versand.Fedex;
+
+public class FedexEndOfDayRequest
+{
+}

@@ -1,0 +1,5 @@
+namespace intranet.core.Models.Versand.Ups;
+
+public class UpsEndOfDayRequest
+{
+}

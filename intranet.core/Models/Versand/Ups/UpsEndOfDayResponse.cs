@@ -1,0 +1,6 @@
+namespace intranet.core.Models.Versand.Ups;
+
+public class UpsEndOfDayResponse
+{
+    public List<UpsShipmentDataDto> Shipments { get; set; } = [];
+}

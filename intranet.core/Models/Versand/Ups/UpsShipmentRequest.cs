@@ -1,0 +1,9 @@
+namespace intranet.core.Models.Versand.Ups;
+
+public class UpsShipmentRequest
+{
+    public int Mandant { get; set; }
+    public string? Name { get; set; }
+    public string? Ort { get; set; }
+    public double Gewicht { get; set; }
+}
