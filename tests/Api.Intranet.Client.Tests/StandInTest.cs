@@ -1,0 +1,14 @@
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
+using Xunit;
+
+namespace Api.Intranet.Client.Tests;
+
+/// <summary>
+/// Hosts the stand-in back end in-process, one for each test class; its client is the HttpClient of the real services.
+/// </summary>
+public abstract class StandInTest(WebApplicationFactory<Program> factory) : IClassFixture<WebApplicationFactory<Program>>
+{
+    protected T Service<T>() => (T)Activator.CreateInstance(typeof(T), new Logger<T>(NullLoggerFactory.Instance), factory.CreateClient())!;
+}
