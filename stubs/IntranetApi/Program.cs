@@ -2,10 +2,15 @@
 // serves the routes the Api.Intranet.Client services call. Its data is loaded at start from data.json
 // (the setting DataFile names another file) and kept in memory; each answer is computed from that data
 // and the call's values. No persistence, no sign-in.
+using System.Text;
 using System.Text.Json;
 using Api.Core.Models.Stammdaten;
 using Api.Core.Models.Usysteme;
 using intranet.core.Models.Stammdaten.FaktursStat;
+using intranet.core.Models.Versand;
+using intranet.core.Models.Versand.Fedex;
+using intranet.core.Models.Versand.Ups;
+using intranet.core.Models.VersandV2;
 
 var app = WebApplication.Create(args);
 var db = JsonSerializer.Deserialize<Data>(File.ReadAllText(app.Configuration["DataFile"] ?? Path.Combine(AppContext.BaseDirectory, "data.json")), JsonSerializerOptions.Web)!;
@@ -23,7 +28,135 @@ app.MapGet("v1/usystem/load/{mand}", (int mand) => db.Usysteme.Where(u => u.Mand
 app.MapGet("v1/umsatz/{mand}/{kdnr}", (int mand, int kdnr) => Found(db.Kdu.Where(k => k.Mandant == mand && k.Kdnr == kdnr)
     .Select(k => new KundenUmsatz { Mandant = mand, Kdnr = kdnr, Umsatz = k.Umsatz }).FirstOrDefault()));
 
+// Versand: the carriers are not rebuilt; their shipments are kept in memory.
+var next = 0;
+string Next(string prefix) => $"{prefix}{++next:D8}";
+
+var adressen = app.MapGroup("v4/versand/adressen");
+adressen.MapGet("kunde/{mand}/{kdnr}", (int mand, int kdnr) => db.Adressen.Where(a => a.Mandant == mand && a.Kundennummer == kdnr));
+adressen.MapPost("", (SaveVersandAlternativAdresseRequest r) =>
+{
+    var a = new VersandAlternativAdresse { Id = r.Id, Mandant = r.Mandant, Kundennummer = r.Kundennummer, Name = r.Name, Ort = r.Ort };
+    if (a.Id != 0) return Replace(db.Adressen, x => x.Id == a.Id, a);
+    a.Id = db.Adressen.Select(x => x.Id).DefaultIfEmpty().Max() + 1;
+    db.Adressen.Add(a);
+    return Results.Ok(a);
+});
+adressen.MapDelete("{id}", (int id) => Remove(db.Adressen, a => a.Id == id));
+
+app.MapGet("v1/versand/debitor/{mand}/{kdnr}", (int mand, int kdnr) => Found(db.DebitorVersand.Find(d => d.Mandant == mand && d.Kdnr == kdnr)));
+app.MapGet("v1/versand/absender", () => db.Absender);
+
+var dhl = app.MapGroup("v1/versand/dhl");
+dhl.MapGet("shipments/{mand}", (int mand) => db.Dhl.Where(s => s.Mandant == mand));
+dhl.MapGet("shipments/{mand}/history", (int mand, int days) => db.Dhl.Where(s => s.Mandant == mand && s.Datum >= DateTime.Today.AddDays(-days)));
+dhl.MapPost("shipment/validate", (DhlShipmentRequest r) =>
+{
+    var f = MissingShipment(r.Name, r.Ort, r.Gewicht);
+    return new ShipmentResponse { Valid = f is null, Fehler = f };
+});
+dhl.MapPost("shipment", (DhlShipmentRequest r) =>
+{
+    if (MissingShipment(r.Name, r.Ort, r.Gewicht) is { } f) return Results.BadRequest(f);
+    var s = new ShipmentDataDto { Mandant = r.Mandant, Kdnr = r.Kdnr, Ssid = Next("S"), TrackingNumber = Next("DHL"), Datum = DateTime.Today };
+    db.Dhl.Add(s);
+    return Results.Ok(new ShipmentResponse { Ssid = s.Ssid, TrackingNumber = s.TrackingNumber, Datum = s.Datum, Valid = true });
+});
+dhl.MapGet("label/{mand}/{ssid}", (int mand, string ssid) => DhlLabel(db.Dhl.Find(s => s.Mandant == mand && s.Ssid == ssid)));
+dhl.MapGet("label/{mand}/{kdnr}/{ssid}", (int mand, int kdnr, string ssid) => DhlLabel(db.Dhl.Find(s => s.Mandant == mand && s.Kdnr == kdnr && s.Ssid == ssid)));
+dhl.MapDelete("shipment/{mand}/{ssid}", (int mand, string ssid) => Remove(db.Dhl, s => s.Mandant == mand && s.Ssid == ssid));
+dhl.MapPost("shipments/done/{mand}", (int mand, DoManifestRequest r) => DhlDone(mand, r).Count > 0);
+dhl.MapGet("manifest/data/{mand}", (int mand) => db.Dhl.Where(s => s.Mandant == mand && !s.Done).Select(s => new ManifestDataDto { Ssid = s.Ssid, Kdnr = s.Kdnr }));
+dhl.MapGet("manifest/{mand}", (int mand) => new ManifestResponse { Ssids = db.Dhl.Where(s => s.Mandant == mand && !s.Done).Select(s => s.Ssid!).ToList() });
+dhl.MapPost("manifest/{mand}", (int mand, DoManifestRequest r) => new ManifestResponse { Ssids = DhlDone(mand, r).Select(s => s.Ssid!).ToList() });
+dhl.MapGet("version", () => new DhlVersionInfo { Version = typeof(Data).Assembly.GetName().Version?.ToString() });
+
+List<ShipmentDataDto> DhlDone(int mand, DoManifestRequest r)
+{
+    var done = db.Dhl.Where(s => s.Mandant == mand && r.Ssids.Contains(s.Ssid!)).ToList();
+    done.ForEach(s => s.Done = true);
+    return done;
+}
+
+IResult DhlLabel(ShipmentDataDto? s) => Found(s is null ? null : new LabelDataDto { Ssid = s.Ssid, Data = Label("DHL", s.TrackingNumber) });
+
+var ups = app.MapGroup("v1/versand/ups");
+ups.MapGet("shipments/{mand}", (int mand) => db.Ups.Where(s => s.Mandant == mand));
+ups.MapGet("shipments/{mand}/history", (int mand, int days) => db.Ups.Where(s => s.Mandant == mand && s.Datum >= DateTime.Today.AddDays(-days)));
+ups.MapGet("label/{mand}/{trackingno}", (int mand, string trackingno) =>
+    Found(db.Ups.Exists(s => s.Mandant == mand && s.TrackingNumber == trackingno) ? new UpsLabelDataDto { TrackingNumber = trackingno, Data = Label("UPS", trackingno) } : null));
+ups.MapPost("shipment/validate", (UpsShipmentRequest r) =>
+{
+    var f = MissingShipment(r.Name, r.Ort, r.Gewicht);
+    return new UpsShipmentResponse { Valid = f is null, Fehler = f };
+});
+ups.MapPost("shipment/rate", (UpsShipmentRequest r) => new UpsShipmentResponse { Valid = true, Preis = Preis(r.Gewicht) });
+ups.MapPost("shipment", (UpsShipmentRequest r) =>
+{
+    if (MissingShipment(r.Name, r.Ort, r.Gewicht) is { } f) return Results.BadRequest(f);
+    var s = new UpsShipmentDataDto { Mandant = r.Mandant, ShipmentId = Next("S"), TrackingNumber = Next("1Z"), Datum = DateTime.Today };
+    db.Ups.Add(s);
+    return Results.Ok(new UpsShipmentResponse { ShipmentId = s.ShipmentId, TrackingNumber = s.TrackingNumber, Datum = s.Datum, Valid = true, Preis = Preis(r.Gewicht) });
+});
+ups.MapPost("endofday/{mand}", (int mand, UpsEndOfDayRequest r) =>
+{
+    var open = db.Ups.Where(s => s.Mandant == mand && !s.Done).ToList();
+    open.ForEach(s => s.Done = true);
+    return new UpsEndOfDayResponse { Shipments = open };
+});
+ups.MapDelete("shipment/{mand}/{shipmentid}/{trackingno}", (int mand, string shipmentid, string trackingno) =>
+    Remove(db.Ups, s => s.Mandant == mand && s.ShipmentId == shipmentid && s.TrackingNumber == trackingno));
+ups.MapPost("address/validate", (UpsAddressValidationRequest r) =>
+{
+    var f = Missing(("Plz", r.Plz), ("Ort", r.Ort));
+    return new UpsAddressValidationResponse { Valid = f is null, Fehler = f };
+});
+
+var fedex = app.MapGroup("v1/versand/fedex");
+fedex.MapGet("shipments/{mand}", (int mand) => db.Fedex.Where(s => s.Mandant == mand));
+fedex.MapGet("shipments/{mand}/history", (int mand, int days) => db.Fedex.Where(s => s.Mandant == mand && s.Datum >= DateTime.Today.AddDays(-days)));
+fedex.MapGet("label/{mand}/{trackingno}", (int mand, string trackingno) =>
+    Found(db.Fedex.Exists(s => s.Mandant == mand && s.TrackingNumber == trackingno) ? new FedexLabelDataDto { TrackingNumber = trackingno, Data = Label("FedEx", trackingno) } : null));
+fedex.MapPost("shipment/validate", (FedexShipmentRequest r) =>
+{
+    var f = MissingShipment(r.Name, r.Ort, r.Gewicht);
+    return new FedexShipmentResponse { Valid = f is null, Fehler = f };
+});
+fedex.MapPost("shipment/rate", (FedexShipmentRequest r) => new FedexShipmentResponse { Valid = true, Preis = Preis(r.Gewicht) });
+fedex.MapPost("shipment", (FedexShipmentRequest r) =>
+{
+    if (MissingShipment(r.Name, r.Ort, r.Gewicht) is { } f) return Results.BadRequest(f);
+    var s = new FedexShipmentDataDto { Mandant = r.Mandant, TrackingNumber = Next("7"), Datum = DateTime.Today };
+    db.Fedex.Add(s);
+    return Results.Ok(new FedexShipmentResponse { TrackingNumber = s.TrackingNumber, Datum = s.Datum, Valid = true, Preis = Preis(r.Gewicht) });
+});
+fedex.MapPost("endofday/{mand}", (int mand, FedexEndOfDayRequest r) =>
+{
+    var open = db.Fedex.Where(s => s.Mandant == mand && !s.Done).ToList();
+    open.ForEach(s => s.Done = true);
+    return new FedexEndOfDayResponse { Shipments = open };
+});
+fedex.MapDelete("shipment/{mand}/{trackingno}", (int mand, string trackingno) => Remove(db.Fedex, s => s.Mandant == mand && s.TrackingNumber == trackingno));
+fedex.MapPost("address/validate", (FedexAddressValidationRequest r) =>
+{
+    var f = Missing(("Plz", r.Plz), ("Ort", r.Ort));
+    return new FedexAddressValidationResponse { Valid = f is null, Fehler = f };
+});
+fedex.MapPost("document/upload", (FedexTradeDocumentUploadRequest r) =>
+{
+    db.Dokumente.Add(r);
+    return new FedexTradeDocumentUploadResponse { DocumentId = $"DOC{db.Dokumente.Count}" };
+});
+
 app.Run();
+
+static string? Missing(params (string Name, object? Value)[] fields) => fields.FirstOrDefault(f => f.Value is null or "" or 0.0).Name;
+
+static string? MissingShipment(string? name, string? ort, double gewicht) => Missing(("Name", name), ("Ort", ort), ("Gewicht", gewicht));
+
+static double Preis(double gewicht) => Math.Round(4.9 + 1.2 * gewicht, 2);
+
+static byte[] Label(string carrier, string? trackingNumber) => Encoding.UTF8.GetBytes($"{carrier} label {trackingNumber}");
 
 static IResult Found(object? item) => item is null ? Results.NotFound() : Results.Ok(item);
 
@@ -42,4 +175,11 @@ class Data
     public List<Vertreter> Vertreter { get; set; } = [];
     public List<Usystem> Usysteme { get; set; } = [];
     public List<Kdu> Kdu { get; set; } = [];
+    public List<VersandAlternativAdresse> Adressen { get; set; } = [];
+    public List<DebitorVersand> DebitorVersand { get; set; } = [];
+    public List<AbsenderVersand> Absender { get; set; } = [];
+    public List<ShipmentDataDto> Dhl { get; set; } = [];
+    public List<UpsShipmentDataDto> Ups { get; set; } = [];
+    public List<FedexShipmentDataDto> Fedex { get; set; } = [];
+    public List<FedexTradeDocumentUploadRequest> Dokumente { get; set; } = [];
 }
