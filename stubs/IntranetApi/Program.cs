@@ -4,6 +4,9 @@
 // and the call's values. No persistence, no sign-in.
 using System.Text;
 using System.Text.Json;
+using Api.Core.Models;
+using Api.Core.Models.RestRequests.Statistik;
+using Api.Core.Models.RestResponse;
 using Api.Core.Models.Stammdaten;
 using Api.Core.Models.Usysteme;
 using intranet.core.Models.Stammdaten.FaktursStat;
@@ -148,7 +151,73 @@ fedex.MapPost("document/upload", (FedexTradeDocumentUploadRequest r) =>
     return new FedexTradeDocumentUploadResponse { DocumentId = $"DOC{db.Dokumente.Count}" };
 });
 
+// Statistik: computed from the sales lines (Afs) and the master data (Debitoren, Kdu).
+IEnumerable<Afs> Lines(int mand, DateTime begin, DateTime ends) => db.Afs.Where(a => a.Mandant == mand && a.Datum >= begin && a.Datum <= ends);
+IEnumerable<Afs> VertreterLines(VertreterMandantUmsatzRequest r) => Lines(r.Mandant, r.Begin, r.Ends).Where(a => a.Vertreter == r.VertreterNummer);
+bool HasStatus(Afs a, Api.Core.Enumerations.KundenStatus status) => db.Debitoren.Exists(d => d.Mandant == a.Mandant && d.Kdnr == a.Kdnr && d.Status == status);
+double Year(int mand, int year, Func<Afs, bool> match) => db.Afs.Where(a => a.Mandant == mand && a.Datum.Year == year && match(a)).Sum(a => a.Umsatz);
+
+var statistik = app.MapGroup("v3/statistik/umsatz");
+statistik.MapPost("vertreter", (VertreterMandantUmsatzRequest r) => VertreterLines(r));
+statistik.MapPost("vertreter/agr", (VertreterMandantUmsatzRequest r) => VertreterLines(r).Where(a => a.Artikelgruppe >= r.ArtikelgruppeVon && a.Artikelgruppe <= r.ArtikelgruppeBis));
+statistik.MapGet("vertreter/entwicklung/{mand}", (int mand) =>
+    new VertreterUmsatzEntwicklung { Mandant = mand, Umsatz = Enumerable.Range(DateTime.Today.Year - 3, 4).ToDictionary(y => y, y => Year(mand, y, a => true)) });
+statistik.MapPost("vertreter/uebersicht", (VertreterMandantUmsatzRequest r) =>
+    new VertreterUmsatzUebersicht { VertreterNummer = r.VertreterNummer, Umsatz = VertreterLines(r).Sum(a => a.Umsatz), Kunden = VertreterLines(r).Select(a => a.Kdnr).Distinct().Count() });
+statistik.MapPost("farben", (FarbenUmsatzRequest r) => Sum(Lines(r.Mandant, r.Begin, r.Ends), a => a.Farbe, (k, u) => new AfsFarbeUmsatz { Farbe = k, Umsatz = u }));
+statistik.MapPost("legierungen", (LegierungsUmsatzRequest r) => Sum(Lines(r.Mandant, r.Begin, r.Ends), a => a.Legierung, (k, u) => new AfsLegierungsUmsatz { Legierung = k, Umsatz = u }));
+statistik.MapPost("vertreter/legierungen", (VertreterLegierungsUmsatzRequest r) =>
+    Sum(Lines(r.Mandant, r.Begin, r.Ends).Where(a => a.Vertreter == r.Vtr), a => a.Legierung, (k, u) => new AfsLegierungsUmsatz { Legierung = k, Umsatz = u }));
+statistik.MapPost("legierungen/farbe", (LegierungsUmsatzRequest r) =>
+    Sum(Lines(r.Mandant, r.Begin, r.Ends), a => (a.Legierung, a.Farbe), (k, u) => new AfsLegierungFarbUmsatz { Legierung = k.Legierung, Farbe = k.Farbe, Umsatz = u }));
+statistik.MapPost("usysteme/uebersicht", (UsystemUmsatzUebersichtRequest r) =>
+    Sum(Lines(r.Mandant, r.Begin, r.Ends), a => a.Usystem, (k, u) => new AfsUsystemUmsatzUebersicht { Bezeichnung = k, Umsatz = u }));
+statistik.MapPost("prospekte/uebersicht", (UsystemUmsatzUebersichtRequest r) =>
+    Sum(Lines(r.Mandant, r.Begin, r.Ends), a => a.Prospekt, (k, u) => new AfsUsystemUmsatzUebersicht { Bezeichnung = k, Umsatz = u }));
+statistik.MapPost("rennerliste/usysteme", (UsystemRennerlisteRequest r) => Renner(Lines(r.Mandant, r.Begin, r.Ends).Where(a => r.Usysteme.Contains(a.Usystem!)), int.MaxValue));
+statistik.MapPost("rennerliste/artikel", (ArtikelRennerlisteRequest r) => Renner(Lines(r.Mandant, r.Begin, r.Ends), r.TopN));
+statistik.MapPost("rennerliste/exclusiv", (ArtikelRennerlisteRequest r) => Renner(Lines(r.Mandant, r.Begin, r.Ends).Where(a => a.Exclusiv), r.TopN));
+statistik.MapPost("rennerliste/sonnemondmorgen", (VertreterMandantUmsatzRequest r) =>
+    Sum(VertreterLines(r).Where(a => a.Usystem is "Sonne" or "Mond" or "Morgen"), a => a.Usystem, (k, u) => new AfsSonneMondMorgenUmsatz { Usystem = k, Umsatz = u }));
+statistik.MapPost("kunden/agr", (KundenMandantArtikelgruppeUmsatzRequest r) =>
+    Sum(Lines(r.Mandant, r.Begin, r.Ends).Where(a => r.Kundennummern.Contains(a.Kdnr) && a.Artikelgruppe >= r.ArtikelgruppeVon && a.Artikelgruppe <= r.ArtikelgruppeBis && (a.Konfi || !r.OnlyKonfi)),
+        a => a.Kdnr, (k, u) => new AfsKundenUmsatz { Kdnr = k, Umsatz = u }));
+statistik.MapGet("kunde/{mand}/{kdnr}/{year}", (int mand, int kdnr, int year) =>
+    Sum(db.Afs.Where(a => a.Mandant == mand && a.Kdnr == kdnr && a.Datum.Year == year), a => a.Datum.Month, (k, u) => new AfsKundenDetailUmsatz { Monat = k, Umsatz = u }));
+statistik.MapPost("kunde/zeitraum", (KundenUmsatzRequest r) => Lines(r.Mandant, r.Begin, r.Ends).Where(a => a.Kdnr == r.KdNr));
+statistik.MapPost("artikel", (ArtikelUmsatzRequest r) => Lines(r.Mandant, r.Begin, r.Ends).Where(a => a.Vertreter == r.Verteternummer && a.Artikelnummer == r.Artikelnummer));
+statistik.MapPost("kunden/zeitraum/laender", (VertreterUmsatzZeitraumLaenderRequest r) =>
+    Sum(Lines(r.Mandant, r.Begin, r.Ends).Where(a => a.Vertreter == r.VertreterNummer && a.Land == r.LaenderNr), a => a.Kdnr, (k, u) => new AfsKundenUmsatzLander { Kdnr = k, Land = r.LaenderNr, Umsatz = u }));
+statistik.MapGet("kunden/status/{mand}/{status}", (int mand, string status) => db.Kdu.Where(k => k.Mandant == mand && k.Status == status));
+statistik.MapPost("kunden/zeitraum/status", (VertreterUmsatzZeitraumStatusRequest r) =>
+    Sum(Lines(r.Mandant, r.Begin, r.Ends).Where(a => a.Vertreter == r.VertreterNummer && HasStatus(a, r.Status)), a => a.Kdnr, (k, u) => new AfsKundenUmsatzStatus { Kdnr = k, Status = r.Status, Umsatz = u }));
+statistik.MapPost("agr", (ArtikelgruppenVertreterUmsatzRequest r) =>
+    Sum(Lines(r.Mandant, r.Begin, r.Ends).Where(a => a.Vertreter == r.Vertreternummer), a => a.Artikelgruppe, (k, u) => new AfsAgrUmsatz { Artikelgruppe = k, Umsatz = u }));
+statistik.MapGet("agr/vergleich/{mand}/{vtr}", (int mand, int vtr) => db.Afs.Where(a => a.Mandant == mand && a.Vertreter == vtr).Select(a => a.Artikelgruppe).Distinct().Select(agr => new AfsAgrUmsatzVergleich
+{
+    Artikelgruppe = agr,
+    Vorjahr = Year(mand, DateTime.Today.Year - 1, a => a.Vertreter == vtr && a.Artikelgruppe == agr),
+    Vorvorjahr = Year(mand, DateTime.Today.Year - 2, a => a.Vertreter == vtr && a.Artikelgruppe == agr)
+}));
+statistik.MapGet("intrastat/{mand}/{year}/{month}", (int mand, int year, int month) => db.Afs.Where(a => a.Mandant == mand && a.Datum.Year == year && a.Datum.Month == month)
+    .Select(a => new IntrastatData { Artikelnummer = a.Artikelnummer, Land = a.Land, Umsatz = a.Umsatz }));
+statistik.MapPost("document/auswahl", (UmsatzAusAuswahlRequest r) =>
+    Pdf($"Umsatz Kunde {r.Kdnr} {r.Begin:d} - {r.Ends:d}: {Lines(r.Mandant, r.Begin, r.Ends).Where(a => a.Kdnr == r.Kdnr).Sum(a => a.Umsatz)}"));
+statistik.MapPost("document/angebot", (UmsatzAusAngebotRequest r) =>
+    Pdf(string.Join("\n", r.Artikelnummern.Select(n => $"Umsatz Artikel {n}: {db.Afs.Where(a => a.Mandant == r.Mandant && a.Artikelnummer == n).Sum(a => a.Umsatz)}"))));
+statistik.MapPost("kunde/legierung", (KundeLegFromToRequest r) => Lines(r.Mandant, r.From, r.To).Where(a => a.Kdnr == r.Kdnr && a.Legierung == r.Legierung).Sum(a => a.Umsatz));
+statistik.MapPost("kunde", (KundeFromToRequest r) => Lines(r.Mandant, r.From, r.To).Where(a => a.Kdnr == r.Kdnr).Sum(a => a.Umsatz));
+statistik.MapGet("kunde/agr/{mand}/{kdnr}/{agr}", (int mand, int kdnr, int agr, DateTime begin, DateTime ends) => Lines(mand, begin, ends).Where(a => a.Kdnr == kdnr && a.Artikelgruppe == agr));
+app.MapGet("v3/statistik/kunden/eintritt/{mand}/{vtr}/{year}", (int mand, int vtr, int year) => db.Debitoren.Where(d => d.Mandant == mand && d.Vertreter == vtr && d.Eintritt.Year == year));
+
 app.Run();
+
+static List<T> Sum<K, T>(IEnumerable<Afs> lines, Func<Afs, K> key, Func<K, double, T> make) => lines.GroupBy(key).Select(g => make(g.Key, g.Sum(a => a.Umsatz))).ToList();
+
+static List<AfsRennerliste> Renner(IEnumerable<Afs> lines, int topN) =>
+    Sum(lines, a => a.Artikelnummer, (k, u) => new AfsRennerliste { Artikelnummer = k, Umsatz = u }).OrderByDescending(r => r.Umsatz).Take(topN).ToList();
+
+static PdfResponse Pdf(string text) => new() { Data = Encoding.UTF8.GetBytes(text) };
 
 static string? Missing(params (string Name, object? Value)[] fields) => fields.FirstOrDefault(f => f.Value is null or "" or 0.0).Name;
 
@@ -175,6 +244,8 @@ class Data
     public List<Vertreter> Vertreter { get; set; } = [];
     public List<Usystem> Usysteme { get; set; } = [];
     public List<Kdu> Kdu { get; set; } = [];
+    public List<Afs> Afs { get; set; } = [];
+    public List<Debitor> Debitoren { get; set; } = [];
     public List<VersandAlternativAdresse> Adressen { get; set; } = [];
     public List<DebitorVersand> DebitorVersand { get; set; } = [];
     public List<AbsenderVersand> Absender { get; set; } = [];

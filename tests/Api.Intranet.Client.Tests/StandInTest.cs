@@ -6,9 +6,11 @@ using Xunit;
 namespace Api.Intranet.Client.Tests;
 
 /// <summary>
-/// Hosts the stand-in back end in-process, one for each test class; its client is the HttpClient of the real services.
+/// Hosts the stand-in back end in-process, one for each test class (or one on its own data file); its client is
+/// the HttpClient of the real services.
 /// </summary>
 public abstract class StandInTest(WebApplicationFactory<Program> factory) : IClassFixture<WebApplicationFactory<Program>>
 {
-    protected T Service<T>() => (T)Activator.CreateInstance(typeof(T), new Logger<T>(NullLoggerFactory.Instance), factory.CreateClient())!;
+    protected T Service<T>(string? dataFile = null) => (T)Activator.CreateInstance(typeof(T), new Logger<T>(NullLoggerFactory.Instance),
+        (dataFile is null ? factory : factory.WithWebHostBuilder(b => b.UseSetting("DataFile", dataFile))).CreateClient())!;
 }
