@@ -5,10 +5,12 @@
 using System.Text;
 using System.Text.Json;
 using Api.Core.Models;
+using Api.Core.Models.GeoData;
 using Api.Core.Models.RestRequests.Statistik;
 using Api.Core.Models.RestResponse;
 using Api.Core.Models.Stammdaten;
 using Api.Core.Models.Usysteme;
+using intranet.core.Models.Kollektionen;
 using intranet.core.Models.Stammdaten.FaktursStat;
 using intranet.core.Models.Versand;
 using intranet.core.Models.Versand.Fedex;
@@ -210,6 +212,26 @@ statistik.MapPost("kunde", (KundeFromToRequest r) => Lines(r.Mandant, r.From, r.
 statistik.MapGet("kunde/agr/{mand}/{kdnr}/{agr}", (int mand, int kdnr, int agr, DateTime begin, DateTime ends) => Lines(mand, begin, ends).Where(a => a.Kdnr == kdnr && a.Artikelgruppe == agr));
 app.MapGet("v3/statistik/kunden/eintritt/{mand}/{vtr}/{year}", (int mand, int vtr, int year) => db.Debitoren.Where(d => d.Mandant == mand && d.Vertreter == vtr && d.Eintritt.Year == year));
 
+// Stammdaten: Farben, Länder, GeoData, Edelmetallentwicklung and Kollektionen.
+app.MapGet("v1/farben/{mand}", (int mand) => db.Farben.Where(f => f.Mandant == mand));
+app.MapGet("v1/laender/{mand}", (int mand) => db.Laender.Where(l => l.Mandant == mand));
+app.MapGet("v1/laender/eu/{mand}", (int mand) => db.Laender.Where(l => l.Mandant == mand && l.Eu));
+app.MapGet("v1/geodata/plz/{plz}", (string plz) => db.GeoData.Where(g => g.Plz == plz));
+
+var edelmetall = app.MapGroup("v1/edelmetallentwicklung");
+edelmetall.MapGet("", () => db.Edelmetall.OrderBy(e => e.Jahr));
+edelmetall.MapGet("{jahr}", (int jahr) => Found(db.Edelmetall.Find(e => e.Jahr == jahr)));
+edelmetall.MapPut("", (EdelmetallEntwicklung e) => Replace(db.Edelmetall, x => x.Jahr == e.Jahr, e));
+edelmetall.MapPost("", (EdelmetallEntwicklung e) => { db.Edelmetall.Add(e); return e; });
+edelmetall.MapDelete("{jahr}", (int jahr) => Remove(db.Edelmetall, e => e.Jahr == jahr));
+
+var kollektionen = app.MapGroup("v1/kollektionen");
+kollektionen.MapGet("", () => db.Vertreter.Where(v => db.Kollektionen.Exists(k => k.VerId == v.VerId)));
+kollektionen.MapGet("{verid}", (int verid) => db.Kollektionen.Where(k => k.VerId == verid).Select(k => new KollektionsModel { VerId = k.VerId, Artikelnummer = k.Artikelnummer }));
+kollektionen.MapGet("inventur/{verid}", (int verid) => db.Kollektionen.Where(k => k.VerId == verid));
+kollektionen.MapGet("rennerliste/{mand}/{verid}", (int mand, int verid, DateTime von, DateTime bis) =>
+    Sum(Lines(mand, von, bis).Where(a => a.Vertreter == verid), a => a.Artikelnummer, (k, u) => new Rennerliste { Artikelnummer = k, Umsatz = u }).OrderByDescending(r => r.Umsatz));
+
 app.Run();
 
 static List<T> Sum<K, T>(IEnumerable<Afs> lines, Func<Afs, K> key, Func<K, double, T> make) => lines.GroupBy(key).Select(g => make(g.Key, g.Sum(a => a.Umsatz))).ToList();
@@ -246,6 +268,11 @@ class Data
     public List<Kdu> Kdu { get; set; } = [];
     public List<Afs> Afs { get; set; } = [];
     public List<Debitor> Debitoren { get; set; } = [];
+    public List<MetallFarbe> Farben { get; set; } = [];
+    public List<Land> Laender { get; set; } = [];
+    public List<GeoDbInfo> GeoData { get; set; } = [];
+    public List<EdelmetallEntwicklung> Edelmetall { get; set; } = [];
+    public List<KollektionsModelExtended> Kollektionen { get; set; } = [];
     public List<VersandAlternativAdresse> Adressen { get; set; } = [];
     public List<DebitorVersand> DebitorVersand { get; set; } = [];
     public List<AbsenderVersand> Absender { get; set; } = [];
