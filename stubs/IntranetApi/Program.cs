@@ -6,11 +6,15 @@ using System.Text;
 using System.Text.Json;
 using Api.Core.Models;
 using Api.Core.Models.GeoData;
+using Api.Core.Models.Portal;
+using Api.Core.Models.RestRequests.Portal;
 using Api.Core.Models.RestRequests.Statistik;
 using Api.Core.Models.RestResponse;
 using Api.Core.Models.Stammdaten;
 using Api.Core.Models.Usysteme;
 using intranet.core.Models.Kollektionen;
+using intranet.core.Models.Portal;
+using intranet.core.Models.Portal.Requests;
 using intranet.core.Models.Stammdaten.FaktursStat;
 using intranet.core.Models.Versand;
 using intranet.core.Models.Versand.Fedex;
@@ -232,6 +236,47 @@ kollektionen.MapGet("inventur/{verid}", (int verid) => db.Kollektionen.Where(k =
 kollektionen.MapGet("rennerliste/{mand}/{verid}", (int mand, int verid, DateTime von, DateTime bis) =>
     Sum(Lines(mand, von, bis).Where(a => a.Vertreter == verid), a => a.Artikelnummer, (k, u) => new Rennerliste { Artikelnummer = k, Umsatz = u }).OrderByDescending(r => r.Umsatz));
 
+// Portal: users, tasks, Kunden (the Debitoren), their visits, Usysteme, Mitbewerber and newsletter.
+var portal = app.MapGroup("v1/portal");
+portal.MapGet("roles", () => db.Rollen);
+portal.MapGet("roles/user/{userId}", (int userId) => db.Rollen.Where(r => db.Users.Exists(u => u.Id == userId && u.Rollen.Contains(r.Id))));
+portal.MapGet("vertreter", () => db.Vertreter.Select(v => new VertreterDto { Id = v.VerId, Name = v.Name }));
+portal.MapGet("sachbearbeiter", () => db.Sachbearbeiter);
+portal.MapGet("users", () => db.Users);
+portal.MapGet("tasks/{userId}", (int userId) => db.Tasks.Where(t => t.UserId == userId));
+portal.MapPost("tasks/{userId}", (int userId, SaveTaskRequest r) => SaveTask(userId, r));
+portal.MapPost("tasks/{userId}/list", (int userId, List<SaveTaskRequest> r) => r.Select(t => SaveTask(userId, t)).ToList());
+portal.MapDelete("tasks/{id}", (int id) => Remove(db.Tasks, t => t.Id == id));
+portal.MapGet("kunde/{mand}/{kdnr}", (int mand, int kdnr) => Found(Kunden(d => d.Mandant == mand && d.Kdnr == kdnr).FirstOrDefault()));
+portal.MapGet("kunden/search", (string value) => Kunden(d => d.Kdnr.ToString() == value || d.Name!.Contains(value, StringComparison.OrdinalIgnoreCase)));
+portal.MapGet("kundenbesuche/{mand}/{kdnr}", (int mand, int kdnr) =>
+    Besuche(mand, kdnr).Select(b => new KundenbesuchDto { Id = b.Id, Kdnr = b.Kdnr, VerId = b.VerId, Datum = b.Datum }));
+portal.MapGet("kundenbesuche/simple/{mand}/{kdnr}", (int mand, int kdnr) => Besuche(mand, kdnr).Select(b => new KundenbesuchSimple { Id = b.Id, Datum = b.Datum }));
+portal.MapGet("kundenbesuch/{id}", (int id) => Found(db.Kundenbesuche.Find(b => b.Id == id)));
+portal.MapPost("kundenbesuche/anzahl", (DateTimeRequest r) => db.Kundenbesuche.Where(b => b.Datum >= r.Von && b.Datum <= r.Bis)
+    .GroupBy(b => b.VerId).Select(g => new AnzahlKundenbesuch { VerId = g.Key, Anzahl = g.Count() }));
+portal.MapGet("usysteme/{mand}", (int mand) => db.Usysteme.Where(u => u.Mandant == mand));
+portal.MapGet("usysteme/kunde/{mand}/{kdnr}", (int mand, int kdnr) => db.KundenSysteme.Where(k => k.Mandant == mand && k.Kdnr == kdnr));
+portal.MapGet("usysteme/kunde/ext/{mand}/{kdnr}", (int mand, int kdnr) => db.KundenSysteme.Where(k => k.Mandant == mand && k.Kdnr == kdnr)
+    .Join(db.Usysteme, k => k.UsystemId, u => u.Id, (k, u) => new UsystemExt { Id = u.Id, Bezeichnung = u.Bezeichnung, Kdnr = kdnr }));
+portal.MapPost("usysteme/kunde/{mand}/{kdnr}/{usystemId}", (int mand, int kdnr, int usystemId) =>
+    db.KundenSysteme.Add(new KundenSystem { Mandant = mand, Kdnr = kdnr, UsystemId = usystemId }));
+portal.MapDelete("usysteme/kunde/{mand}/{kdnr}/{usystemId}", (int mand, int kdnr, int usystemId) =>
+    Remove(db.KundenSysteme, k => k.Mandant == mand && k.Kdnr == kdnr && k.UsystemId == usystemId));
+portal.MapGet("mitbewerber/{mand}/{kdnr}", (int mand, int kdnr) => db.Mitbewerber.Where(m => m.Mandant == mand && m.Kdnr == kdnr));
+portal.MapGet("newsletter/{mand}/{kdnr}", (int mand, int kdnr) => Found(db.Newsletter.Find(n => n.Mandant == mand && n.Kdnr == kdnr)));
+
+IEnumerable<KundeDto> Kunden(Func<Debitor, bool> match) => db.Debitoren.Where(match).Select(d => new KundeDto { Mandant = d.Mandant, Kdnr = d.Kdnr, Name = d.Name });
+IEnumerable<Kundenbesuch> Besuche(int mand, int kdnr) => db.Kundenbesuche.Where(b => b.Mandant == mand && b.Kdnr == kdnr);
+
+TaskplanerDto SaveTask(int userId, SaveTaskRequest r)
+{
+    var task = new TaskplanerDto { Id = r.Id != 0 ? r.Id : db.Tasks.Select(t => t.Id).DefaultIfEmpty().Max() + 1, UserId = userId, Titel = r.Titel };
+    db.Tasks.RemoveAll(t => t.Id == task.Id);
+    db.Tasks.Add(task);
+    return task;
+}
+
 app.Run();
 
 static List<T> Sum<K, T>(IEnumerable<Afs> lines, Func<Afs, K> key, Func<K, double, T> make) => lines.GroupBy(key).Select(g => make(g.Key, g.Sum(a => a.Umsatz))).ToList();
@@ -273,6 +318,14 @@ class Data
     public List<GeoDbInfo> GeoData { get; set; } = [];
     public List<EdelmetallEntwicklung> Edelmetall { get; set; } = [];
     public List<KollektionsModelExtended> Kollektionen { get; set; } = [];
+    public List<MembershipRoleDto> Rollen { get; set; } = [];
+    public List<UserDto> Users { get; set; } = [];
+    public List<SachbearbeiterDto> Sachbearbeiter { get; set; } = [];
+    public List<TaskplanerDto> Tasks { get; set; } = [];
+    public List<Kundenbesuch> Kundenbesuche { get; set; } = [];
+    public List<KundenSystem> KundenSysteme { get; set; } = [];
+    public List<MitbewerberDto> Mitbewerber { get; set; } = [];
+    public List<KundenNewsletter> Newsletter { get; set; } = [];
     public List<VersandAlternativAdresse> Adressen { get; set; } = [];
     public List<DebitorVersand> DebitorVersand { get; set; } = [];
     public List<AbsenderVersand> Absender { get; set; } = [];
