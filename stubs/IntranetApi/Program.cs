@@ -80,12 +80,7 @@ dhl.MapGet("manifest/{mand}", (int mand) => new ManifestResponse { Ssids = db.Dh
 dhl.MapPost("manifest/{mand}", (int mand, DoManifestRequest r) => new ManifestResponse { Ssids = DhlDone(mand, r).Select(s => s.Ssid!).ToList() });
 dhl.MapGet("version", () => new DhlVersionInfo { Version = typeof(Data).Assembly.GetName().Version?.ToString() });
 
-List<ShipmentDataDto> DhlDone(int mand, DoManifestRequest r)
-{
-    var done = db.Dhl.Where(s => s.Mandant == mand && r.Ssids.Contains(s.Ssid!)).ToList();
-    done.ForEach(s => s.Done = true);
-    return done;
-}
+List<ShipmentDataDto> DhlDone(int mand, DoManifestRequest r) => MarkDone(db.Dhl.Where(s => s.Mandant == mand && r.Ssids.Contains(s.Ssid!)), s => s.Done = true);
 
 IResult DhlLabel(ShipmentDataDto? s) => Found(s is null ? null : new LabelDataDto { Ssid = s.Ssid, Data = Label("DHL", s.TrackingNumber) });
 
@@ -108,11 +103,7 @@ ups.MapPost("shipment", (UpsShipmentRequest r) =>
     return Results.Ok(new UpsShipmentResponse { ShipmentId = s.ShipmentId, TrackingNumber = s.TrackingNumber, Datum = s.Datum, Valid = true, Preis = Preis(r.Gewicht) });
 });
 ups.MapPost("endofday/{mand}", (int mand, UpsEndOfDayRequest r) =>
-{
-    var open = db.Ups.Where(s => s.Mandant == mand && !s.Done).ToList();
-    open.ForEach(s => s.Done = true);
-    return new UpsEndOfDayResponse { Shipments = open };
-});
+    new UpsEndOfDayResponse { Shipments = MarkDone(db.Ups.Where(s => s.Mandant == mand && !s.Done), s => s.Done = true) });
 ups.MapDelete("shipment/{mand}/{shipmentid}/{trackingno}", (int mand, string shipmentid, string trackingno) =>
     Remove(db.Ups, s => s.Mandant == mand && s.ShipmentId == shipmentid && s.TrackingNumber == trackingno));
 ups.MapPost("address/validate", (UpsAddressValidationRequest r) =>
@@ -140,11 +131,7 @@ fedex.MapPost("shipment", (FedexShipmentRequest r) =>
     return Results.Ok(new FedexShipmentResponse { TrackingNumber = s.TrackingNumber, Datum = s.Datum, Valid = true, Preis = Preis(r.Gewicht) });
 });
 fedex.MapPost("endofday/{mand}", (int mand, FedexEndOfDayRequest r) =>
-{
-    var open = db.Fedex.Where(s => s.Mandant == mand && !s.Done).ToList();
-    open.ForEach(s => s.Done = true);
-    return new FedexEndOfDayResponse { Shipments = open };
-});
+    new FedexEndOfDayResponse { Shipments = MarkDone(db.Fedex.Where(s => s.Mandant == mand && !s.Done), s => s.Done = true) });
 fedex.MapDelete("shipment/{mand}/{trackingno}", (int mand, string trackingno) => Remove(db.Fedex, s => s.Mandant == mand && s.TrackingNumber == trackingno));
 fedex.MapPost("address/validate", (FedexAddressValidationRequest r) =>
 {
@@ -169,7 +156,10 @@ statistik.MapPost("vertreter/agr", (VertreterMandantUmsatzRequest r) => Vertrete
 statistik.MapGet("vertreter/entwicklung/{mand}", (int mand) =>
     new VertreterUmsatzEntwicklung { Mandant = mand, Umsatz = Enumerable.Range(DateTime.Today.Year - 3, 4).ToDictionary(y => y, y => Year(mand, y, a => true)) });
 statistik.MapPost("vertreter/uebersicht", (VertreterMandantUmsatzRequest r) =>
-    new VertreterUmsatzUebersicht { VertreterNummer = r.VertreterNummer, Umsatz = VertreterLines(r).Sum(a => a.Umsatz), Kunden = VertreterLines(r).Select(a => a.Kdnr).Distinct().Count() });
+{
+    var lines = VertreterLines(r).ToList();
+    return new VertreterUmsatzUebersicht { VertreterNummer = r.VertreterNummer, Umsatz = lines.Sum(a => a.Umsatz), Kunden = lines.Select(a => a.Kdnr).Distinct().Count() };
+});
 statistik.MapPost("farben", (FarbenUmsatzRequest r) => Sum(Lines(r.Mandant, r.Begin, r.Ends), a => a.Farbe, (k, u) => new AfsFarbeUmsatz { Farbe = k, Umsatz = u }));
 statistik.MapPost("legierungen", (LegierungsUmsatzRequest r) => Sum(Lines(r.Mandant, r.Begin, r.Ends), a => a.Legierung, (k, u) => new AfsLegierungsUmsatz { Legierung = k, Umsatz = u }));
 statistik.MapPost("vertreter/legierungen", (VertreterLegierungsUmsatzRequest r) =>
@@ -291,6 +281,13 @@ static string? Missing(params (string Name, object? Value)[] fields) => fields.F
 static string? MissingShipment(string? name, string? ort, double gewicht) => Missing(("Name", name), ("Ort", ort), ("Gewicht", gewicht));
 
 static double Preis(double gewicht) => Math.Round(4.9 + 1.2 * gewicht, 2);
+
+static List<T> MarkDone<T>(IEnumerable<T> shipments, Action<T> done)
+{
+    var list = shipments.ToList();
+    list.ForEach(done);
+    return list;
+}
 
 static byte[] Label(string carrier, string? trackingNumber) => Encoding.UTF8.GetBytes($"{carrier} label {trackingNumber}");
 
