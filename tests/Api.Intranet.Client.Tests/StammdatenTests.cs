@@ -26,6 +26,8 @@ public class StammdatenTests(WebApplicationFactory<Program> factory) : StandInTe
         Assert.True(await service.DeleteAsync(3, 30));
         Assert.False(await service.ExistsAsync(3, 30));
         Assert.False(await service.DeleteAsync(3, 30));
+        await Assert.ThrowsAsync<HttpRequestException>(() => service.SaveAsync(new Vertreter { Mandant = 3, VerId = 30 }));
+        await Assert.ThrowsAsync<HttpRequestException>(() => Service<VertreterService>(basePath: "fehlt/").CreateAsync(new Vertreter { Mandant = 3, VerId = 30 }));
     }
 
     [Fact]

@@ -24,6 +24,10 @@ public class StatistikTests(WebApplicationFactory<Program> factory) : StandInTes
     }
 
     [Fact]
+    public async Task ErrorStatusIsAnHttpFailure() =>
+        await Assert.ThrowsAsync<HttpRequestException>(() => Service<AfsStatistikService>(basePath: "fehlt/").LoadAfsFarbenUmsatzAsync(1, Von, Bis));
+
+    [Fact]
     public async Task FarbenAndLegierungen()
     {
         Assert.Equal(["Gelb 1300", "Rot 500", "Weiss 200"], (await Afs.LoadAfsFarbenUmsatzAsync(1, Von, Bis))!.Select(f => $"{f.Farbe} {f.Umsatz}"));

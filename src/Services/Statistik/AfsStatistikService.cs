@@ -39,6 +39,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/vertreter", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<Afs>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -57,6 +58,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/vertreter/agr", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<Afs>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -83,6 +85,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/vertreter/uebersicht", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<VertreterUmsatzUebersicht>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -98,6 +101,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/farben", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsFarbeUmsatz>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -113,6 +117,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/legierungen", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsLegierungsUmsatz>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -130,6 +135,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/vertreter/legierungen", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsLegierungsUmsatz>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -145,6 +151,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/legierungen/farbe", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsLegierungFarbUmsatz>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -161,6 +168,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/usysteme/uebersicht", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsUsystemUmsatzUebersicht>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -176,6 +184,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/prospekte/uebersicht", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsUsystemUmsatzUebersicht>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -192,6 +201,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/rennerliste/usysteme", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsRennerliste>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -211,6 +221,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/kunden/agr", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsKundenUmsatz>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -232,6 +243,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/kunde/zeitraum", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<Afs>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -249,6 +261,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/artikel", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<Afs>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -265,6 +278,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/rennerliste/sonnemondmorgen", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsSonneMondMorgenUmsatz>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -283,6 +297,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/kunden/zeitraum/laender", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsKundenUmsatzLander>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -305,6 +320,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/kunden/zeitraum/status", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsKundenUmsatzStatus>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -321,6 +337,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/agr", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsAgrUmsatz>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -342,6 +359,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/rennerliste/artikel", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsRennerliste>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -358,6 +376,7 @@ public class AfsStatistikService : IAfsStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/rennerliste/exclusiv", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<List<AfsRennerliste>>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -370,6 +389,7 @@ public class AfsStatistikService : IAfsStatistikService
     {
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
         var response = await _client.PostAsync($"v3/statistik/umsatz/document/auswahl", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<PdfResponse>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -377,6 +397,7 @@ public class AfsStatistikService : IAfsStatistikService
     {
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
         var response = await _client.PostAsync($"v3/statistik/umsatz/document/angebot", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<PdfResponse>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 }

@@ -29,6 +29,7 @@ public class StatistikService : IStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/kunde/legierung", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<double>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -37,6 +38,7 @@ public class StatistikService : IStatistikService
         var requestString = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync($"v3/statistik/umsatz/kunde", requestString);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<double>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 

@@ -30,6 +30,7 @@ public class VertreterService : IVertreterService
         StringContent httpContent = new(json, Encoding.UTF8, "application/json");
 
         var response = await _client.PutAsync("v3/fakturastat/vertreter", httpContent);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<intranet.core.Models.Stammdaten.FaktursStat.Vertreter>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
@@ -39,6 +40,7 @@ public class VertreterService : IVertreterService
         StringContent httpContent = new(json, Encoding.UTF8, "application/json");
 
         var response = await _client.PostAsync("v3/fakturastat/vertreter", httpContent);
+        response.EnsureSuccessStatusCode();
         return await JsonSerializer.DeserializeAsync<intranet.core.Models.Stammdaten.FaktursStat.Vertreter>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
     }
 
